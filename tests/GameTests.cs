@@ -134,4 +134,16 @@ public class GameTests
         Assert.EndsWith(" healthImage parkingimg=0", Player.Run("set isLevelClear true"));
     }
 
+    [Fact]
+    public void ClearingALevelUnlocksTheNextAndNeverLowersProgress()
+    {
+        PlayerPrefs.SetInt("Level", 0);
+        Player.Load(1);
+        Player.Run("set isLevelClear true");
+        Assert.Contains(" soundbutton locklevel2 ", Player.Run("click Menu"));
+        PlayerPrefs.SetInt("Level", 3);
+        Player.Load(1);
+        Player.Run("set isLevelClear true");
+        Assert.Equal(3, PlayerPrefs.GetInt("Level"));
+    }
 }

@@ -136,6 +136,10 @@ public class GameManager : MonoBehaviour
     }
     public void LevelComplete()
     {
+        if (LevelNum > PlayerPrefs.GetInt("Level"))
+        {
+            PlayerPrefs.SetInt("Level", LevelNum);
+        }
 
         levelClearDialodge.SetActive(true);
         gamePlayDialodge.SetActive(false);
