@@ -3,10 +3,6 @@ using UnityEngine;
 public class LevelComplete : MonoBehaviour
 {
 
-    public LevelComplete()
-    {
-    }
-
     void Start()
     {
     }

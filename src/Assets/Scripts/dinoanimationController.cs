@@ -3,10 +3,6 @@ using UnityEngine;
 public class dinoanimationController : MonoBehaviour
 {
 
-    public dinoanimationController()
-    {
-    }
-
     void Start()
     {
     }
